@@ -3,7 +3,6 @@ using Infra.Bazy;
 using System.Data;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
-using Infra.Dialogi;
 using Infra.Formy;
 
 namespace Faktura

@@ -7,7 +7,6 @@ using Infra.Bazy;
 using Infra.Formy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
-using Infra.Dialogi;
 
 namespace Faktura
 {

@@ -4,7 +4,6 @@ using System.Data;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
-using Infra.Pliki;
 using Infra.Formy;
 
 namespace Faktura

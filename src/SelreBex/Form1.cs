@@ -6,16 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using Infra.Bazy.Firebird;
 using Infra.NFK;
 using Infra.Typy;
-using Infra.XDotNet;
 using Infra.XInfra;
 using SelreBex.InfraERP;
 using SelreBex.SolroTor;
-using InfraSystem.Infralib.Bazy;
-using InfraSystem.Infralib.Tabele;
-using InfraSystem.Infralib.Tabele.Interfejsy;
 
 namespace SelreBex
 {

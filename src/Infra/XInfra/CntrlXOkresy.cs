@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Infra.Bazy;
 using Infra.Formy;
-using Infra.Przyrzady;
-using Infra.Bazy.FdbReports;
 
 namespace Infra.XInfra
 {

@@ -1,0 +1,9 @@
+namespace Infra.XInfra
+{
+	/// <summary>
+	/// Okres obrachunkowy ze słownika okresów.
+	/// </summary>
+	public class XOkresy
+	{
+	}
+}
