@@ -1,0 +1,96 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelreBex.Tests
+{
+    public class FakturyTests
+    {
+        static void KontrahenciIUjecie()
+        {
+            Bazy.Wyczysc();
+            Bazy.Erp.PolBezW("insert into XSlMiast values (1, 'Kraków'), (2, 'Wieliczka')");
+            Dane.KontrahentERP("ABC", "001", "101", 1);
+            Dane.KontrahentERP("DEF", "002", "102", 2);
+            Bazy.Rs.PolBezW("insert into \"001WD_UJECIE\" values (5, 'U5', 'Ujęcie Północne przy ul. Długiej')");
+            Bazy.Rs.PolBezW("insert into \"001WD_PUNKT\" values (50, 5)");
+            Bazy.Rs.PolBezW("insert into \"001FY_TOWAR\" values (7, ' Woda ')");
+        }
+
+        static string Wczytaj(Okno okno, bool wgNumeru, bool dopisz = true, string rejestr = "IND", int rok = 2021, int miesiac = 9)
+        {
+            okno.Zaznacz(wgNumeru ? "rbRokMiesiacRSWgNumeruFakt" : "rbRokMiesiacRSWgDatyWystaw", true);
+            okno.Zaznacz("chkDopiszBrakujace", dopisz);
+            okno.Pole<TextBox>("txtRejestrRS").Text = rejestr;
+            okno.Pole<NumericUpDown>("numRok").Value = rok;
+            okno.Pole<NumericUpDown>("numMiesiac").Value = miesiac;
+            return okno.Kliknij("btnWczytajFaktury");
+        }
+
+        [Fact]
+        public void DopisujeBrakujaceFakturyRSWgNumeru()
+        {
+            KontrahenciIUjecie();
+            Dane.FakturaRS(1, "1/IND/09/2021", "2021-09-10", 150.01m, 177.01m, 101, 102);
+            Dane.PozycjaRS(11, 1, 1, 7, 2, 10, 10, 100, 23.01m, "zimna", 50);
+            Dane.PozycjaRS(12, 1, 2, 5, 3, 1, 50.01m, 50.01m, 4, "abonament " + new string('x', 120));
+            Dane.FakturaRS(2, "2/IND/09/2021", "2021-09-11", 0, 0, 101);
+            Dane.FakturaRS(3, "3/IND/09/2021", "2021-09-12", 10, 12.3m, 999);
+            Dane.FakturaRS(4, "4/IND/09/2021", "2021-09-12", 10, 12.3m, 101, 998);
+            Dane.FakturaRS(5, "1/FIR/09/2021", "2021-09-12", 10, 12.3m, 101);
+            using (var okno = new Okno())
+            {
+                okno.Zaznacz("chkPrzetranDoFK", true);
+                var log = Wczytaj(okno, true);
+                Assert.Contains("Liczba faktur: 4", log);
+                Assert.Contains("Brak faktury, dopisuje: 1, numerRS: 1/IND/09/2021", log);
+                Assert.Contains("Brak faktury (kwota faktury 0) - tak ma być; nie dopisuje: 2", log);
+                Assert.Contains("Brak faktury, dopisuje: 3, numerRS: 3/IND/09/2021\r\nBrak KTH, nie mogę dopisać faktury".Replace("\r\n", System.Environment.NewLine), log);
+                Assert.Contains("Brak KTH dla odbiorcy, nie mogę dopisać faktury", log);
+                Assert.Contains("suma brutto ERP: 177.01", log);
+
+                var nag = Bazy.Erp_("select * from FAFaktNag").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(("IND", 1, 2021, 9, true), ((string)nag["rejestrfaktur"], (int)nag["nrfaktury"], (int)nag["roksprzedazy"], (int)nag["miesiacsprzedazy"], (bool)nag["przetrandofk"]));
+                Assert.Equal(("ABC", "001", "Kraków", "DEF", "002", "Wieliczka"), ((string)nag["platniksyslow"], (string)nag["platniksykth"], (string)nag["platnikmiejscowosc"], (string)nag["odbiorcasyslow"], (string)nag["odbiorcasykth"], (string)nag["odbiorcamiejscowosc"]));
+                // 23% of 100.00 is 23.00: SprawdzSumyWgStawek corrects RS's 23.01 on the line.
+                Assert.Equal(177.01m, (decimal)nag["walutakwota"]);
+                Assert.Equal(23.00m, Bazy.Erp_("select VatWartosc from FAFaktPoz where Lp=1").Rows[0][0]);
+                var dod = Bazy.Erp_("select CzynszKlucz, CzynszAdres from FAFaktNagDodInfo").Rows[0];
+                Assert.Equal(("1", "1/IND/09/2021"), ((string)dod[0], (string)dod[1]));
+
+                var poz = Bazy.Erp_("select p.Lp, JednostkaMiary, VatProcent, PozVat, KodPozycjiCennikowej, NazwaPozycji1, NazwaPozycji2, KluczInfo from FAFaktPoz p join FAFaktPozDodInfo d using (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, Lp) order by p.Lp").Rows;
+                Assert.Equal(2, poz.Count);
+                Assert.Equal(new object[] { 1, "M3", 23.0m, 2, "7", "Wodazimna", "", "11|Ujecie 5|Ujęcie Północne pr" }, poz[0].ItemArray);
+                Assert.Equal(new object[] { 2, "MC", 8.0m, 3, "0", "abonament " + new string('x', 90), new string('x', 30), "12" }, poz[1].ItemArray);
+                Assert.Equal(2, Bazy.Erp.PolDajInt("select count(*) from FAPozCen where KodCennika='IND'"));
+                Assert.Equal("Woda", Bazy.Erp_("select NazwaPozycji1 from FAPozCen where KodPozycjiCennikowej='7'").Rows[0][0]);
+
+                log = Wczytaj(okno, true);
+                Assert.DoesNotContain("dopisuje: 1,", log);
+                Assert.Equal(1, Bazy.Erp.PolDajInt("select count(*) from FAFaktNag"));
+                Assert.Equal(2, Bazy.Erp.PolDajInt("select count(*) from FAFaktPoz"));
+            }
+        }
+    
+        [Fact]
+        public void DopisujeBrakujaceFakturyRSWgDatyWystawienia()
+        {
+            KontrahenciIUjecie();
+            Bazy.Erp.PolBezW("delete from XTabVat where SyTabVat=4 and SyVat='5%'");
+            Bazy.Erp.PolBezW("insert into XTabVat values (4, '5%', 5, 9)");
+            Dane.FakturaRS(1, "FIR/5/2022", "2022-10-02", 20, 21, 101);
+            Dane.PozycjaRS(11, 1, 1, 3, 4, 2, 10, 20, 1, "ścieki");
+            Dane.FakturaRS(2, "FIR/6/2022", "2022-11-02", 20, 21, 101);
+            Dane.FakturaRS(3, "IND/7/2022", "2022-10-02", 20, 21, 101);
+            using (var okno = new Okno())
+            {
+                okno.Pole<NumericUpDown>("numIndexCzlonu").Value = 1;
+                var log = Wczytaj(okno, false, rejestr: "FIR", rok: 2022, miesiac: 10);
+                Assert.Contains("Liczba faktur: 1", log);
+            }
+            var nag = Bazy.Erp_("select RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, OdbiorcaSySlow, PrzetranDoFK, WalutaKwota from FAFaktNag").Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal(new object[] { "FIR", 5, 2022, 10, "ABC", false, 21.00m }, nag.ItemArray);
+            Assert.Equal(new object[] { "M3", 9 }, Bazy.Erp_("select JednostkaMiary, PozVat from FAFaktPoz").Rows[0].ItemArray);
+        }
+    }
+}
