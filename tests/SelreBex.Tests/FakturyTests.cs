@@ -92,5 +92,100 @@ namespace SelreBex.Tests
             Assert.Equal(new object[] { "FIR", 5, 2022, 10, "ABC", false, 21.00m }, nag.ItemArray);
             Assert.Equal(new object[] { "M3", 9 }, Bazy.Erp_("select JednostkaMiary, PozVat from FAFaktPoz").Rows[0].ItemArray);
         }
+    
+        [Fact]
+        public void SprawdzaINaprawiaFakturyIstniejaceWERP()
+        {
+            KontrahenciIUjecie();
+            Dane.FakturaRS(1, "1/IND/09/2021", "2021-09-10", 150, 177, 101);
+            Dane.PozycjaRS(11, 1, 1, 7, 2, 10, 10, 100, 23, "zimna", 50);
+            Dane.PozycjaRS(12, 1, 2, 5, 3, 1, 50, 50, 4, "abonament");
+            Dane.FakturaRS(2, "2/IND/09/2021", "2021-09-10", 10, 12.3m, 101);
+            Dane.PozycjaRS(21, 2, 1, 1, 2, 1, 10, 10, 2.3m, "woda");
+            Dane.FakturaRS(3, "3/IND/09/2021", "2021-09-10", 20, 24.6m, 101);
+            Dane.PozycjaRS(31, 3, 1, 1, 2, 1, 10, 10, 2.3m, "woda");
+            Dane.PozycjaRS(32, 3, 2, 1, 2, 1, 10, 10, 2.3m, "woda");
+            Dane.FakturaRS(5, "5/IND/09/2021", "2021-09-10", 10, 12.3m, 101);
+            Dane.PozycjaRS(51, 5, 1, 1, 2, 1, 10, 10, 2.3m, "woda");
+            Dane.FakturaRS(6, "6/IND/09/2021", "2021-09-10", 10, 12.3m, 101);
+            Dane.PozycjaRS(61, 6, 1, 1, 2, 1, 10, 10, 2.3m, "woda");
+            using (var okno = new Okno())
+            {
+                Wczytaj(okno, true);
+                Assert.Equal(5, Bazy.Erp.PolDajInt("select count(*) from FAFaktNag"));
+                Dane.FakturaRS(4, "4/IND/09/2021", "2021-09-10", 10, 12.3m, 101);
+                Bazy.Erp.PolBezW("insert into FAFaktNag (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, DataWystawienia, WalutaKwota) select RejestrFaktur, 99, RokSprzedazy, MiesiacSprzedazy, DataWystawienia, WalutaKwota from FAFaktNag where NrFaktury=1");
+                Bazy.Erp.PolBezW("insert into FAFaktNagDodInfo (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, CzynszKlucz, CzynszAdres) values ('IND', 99, 2021, 9, '1', '1/IND/09/2021')");
+                Bazy.Erp.PolBezW("update FAFaktNag set DataWystawienia='2021-08-31', WalutaKwota=11.30 where NrFaktury=2");
+                Bazy.Erp.PolBezW("update FAFaktNagDodInfo set CzynszAdres='X' where NrFaktury=2");
+                Bazy.Erp.PolBezW("update FAFaktPoz set NettoWartosc=9 where NrFaktury=2");
+                Bazy.Erp.PolBezW("update FAFaktPozDodInfo set KluczInfo='310' where NrFaktury=3 and Lp=1");
+                Bazy.Erp.PolBezW("delete from FAFaktPozDodInfo where NrFaktury=3 and Lp=2");
+                Bazy.Erp.PolBezW("update FAFaktNag set RejestrFaktur='XYZ', WalutaKwota=0 where NrFaktury=5");
+                Bazy.Erp.PolBezW("update FAFaktNagDodInfo set RejestrFaktur='XYZ' where NrFaktury=5");
+
+                Bazy.Erp.PolBezW("update FAFaktPoz set VatWartosc=2.31 where NrFaktury=6");
+                Bazy.Erp.PolBezW("update FAFaktNag set WalutaKwota=12.31 where NrFaktury=6");
+
+                okno.Zaznacz("chkPoprawNetto", true);
+                okno.Zaznacz("chkPoprawVAT", true);
+                var log = Wczytaj(okno, true, dopisz: false).Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(new[] { "Istnieje więcej niż jedna faktura w ERP, numer faktury w RS: 1/IND/09/2021" }, log.Where(l => l.Contains("1/IND")));
+                Assert.Equal(new[] {
+                    "Faktura 2/IND/09/2021 Faktura ma błędną datę wystawienia, data w ERP: 08/31/2021, data faktury RS: 09/10/2021",
+                    "Faktura 2/IND/09/2021 Faktura ma błędną datę wystawienia - data nie zawiera się w miesiącu sprzedaży, data wystawienia: 08/31/2021, rok/miesiąc sprzedaży: 2021/9",
+                    "Faktura 2/IND/09/2021 Faktura ma błędną kwotę brutto, kwota w ERP: 11.30, kwota w RS: 12.3",
+                    "Faktura ma błędny numer w ERP-DodInfo, numer w ERP: X, numer faktury w RS: 2/IND/09/2021",
+                    "Faktura 2/IND/09/2021  Pozcyja faktury ma inną kwotę netto (różnica: -1.00)!!! Faktura RS 2/IND/09/2021 pozycja lp 1 Kwota ERP: 9.00, Kwota w RS: 10",
+                    "Faktura ma inną kwotę brutto, sprawdzam zaokrąglenia VAT-- Faktura RS 2/IND/09/2021 Kwota ERP: 12.30, Kwota w RS: 12.3; różnica: 0.00",
+                    "Zaokrąglenie VAT lub aktalizacja NETTO poprawiło kwoty - są zgodne -- Faktura RS 2/IND/09/2021 Kwota ERP: 12.30, Kwota w RS: 12.3" }, log.Where(l => l.Contains("2/IND")));
+                Assert.Equal(new object[] { 10.00m, 2.30m, 12.30m }, Bazy.Erp_("select NettoWartosc, VatWartosc, WalutaKwota from FAFaktPoz join FAFaktNag using (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy) where NrFaktury=2").Rows[0].ItemArray);
+                Assert.Contains("+++ Faktura 3/IND/09/2021 naprawiam id pozycji lp: 1, było rsID: 310 będzie 31", log);
+                Assert.Equal(new object[] { "31", "32" }, Bazy.Erp_("select KluczInfo from FAFaktPozDodInfo where NrFaktury=3 order by Lp").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+                Assert.Equal(new[] {
+                    "Faktura 5/IND/09/2021 Faktura ma błędny rejestr, rejestr w ERP: XYZ, numer faktury w RS: 5/IND/09/2021",
+                    "Faktura 5/IND/09/2021 Faktura ma błędną kwotę brutto, kwota w ERP: 0.00, kwota w RS: 12.3",
+                    "Ostrzeżenie: Faktura 5/IND/09/2021 Faktura ma kwotę zerową, księgowanie tej faktury może być niemożliwe (może być konieczne jej usunięcie)",
+                    "XXX Faktura 5/IND/09/2021  Znalazłem pozycje o danym RSID, ale ona jest z innej faktury!!",
+                    "Faktura ma inną kwotę brutto, sprawdzam zaokrąglenia VAT-- Faktura RS 5/IND/09/2021 Kwota ERP: 0.00, Kwota w RS: 12.3; różnica: -12.30",
+                    "Faktura ma inną kwotę brutto!!! Faktura RS 5/IND/09/2021 Kwota ERP: 0, Kwota w RS: 12.3; różnica: -12.3",
+                    "Faktura 5/IND/09/2021  Pozycja ma inny kod pozycji cennikowej! 1 (rsidpozycji: 51) Kod ERP: IND-0, KOD RS: 0; nazwa pozycji RS: " }, log.Where(l => l.Contains("5/IND")));
+                Assert.Equal(new[] {
+                    "Faktura 6/IND/09/2021 Faktura ma błędną kwotę brutto, kwota w ERP: 12.31, kwota w RS: 12.3",
+                    "Faktura ma inną kwotę brutto, sprawdzam zaokrąglenia VAT-- Faktura RS 6/IND/09/2021 Kwota ERP: 12.31, Kwota w RS: 12.3; różnica: 0.01",
+                    "Zaokrąglenie VAT lub aktalizacja NETTO poprawiło kwoty - są zgodne -- Faktura RS 6/IND/09/2021 Kwota ERP: 12.30, Kwota w RS: 12.3" }, log.Where(l => l.Contains("6/IND")));
+                Assert.Contains("Brak faktury 4, numerRS: 4/IND/09/2021 (kwota faktury: 12.30)", log);
+            }
+        }
+
+        [Fact]
+        public void SprawdzaFakturyWXIDokDod()
+        {
+            Bazy.Wyczysc();
+            for (int i = 1; i <= 4; i++)
+                Dane.FakturaRS(i, i + "/IND/09/2021", "2021-09-10", i * 10, i * 10, 101);
+            Bazy.Erp.PolBezW("insert into XIDokDoD values ('1/IND/09/2021', 'IND', 10), ('2/IND/09/2021', 'FIR', 20), ('3/IND/09/2021', 'IND', 30), ('3/IND/09/2021', 'IND', 30)");
+            using (var okno = new Okno())
+            {
+                okno.Zaznacz("rbFakturyXIDokDod", true);
+                Assert.False(okno.Pole<CheckBox>("chkDopiszBrakujace").Enabled);
+                Assert.False(okno.Pole<CheckBox>("chkPrzetranDoFK").Enabled);
+                string komunikat = null;
+                Assert.Equal("", okno.Kliknij("btnWczytajFaktury", k => komunikat = Okno.TekstKomunikatu(k)));
+                Assert.Equal("Nie można dopisać do XIDokDod brakujących", komunikat);
+
+                okno.Zaznacz("rbFaktruyFAFaktNag", true);
+                Assert.True(okno.Pole<CheckBox>("chkPrzetranDoFK").Enabled);
+                okno.Zaznacz("chkDopiszBrakujace", false);
+                Assert.False(okno.Pole<CheckBox>("chkPrzetranDoFK").Enabled);
+                okno.Zaznacz("rbFakturyXIDokDod", true);
+                var log = okno.Kliknij("btnWczytajFaktury");
+                Assert.Contains("Faktura ma błędny rejestr, rejestr w ERP: FIR, numer faktury w RS: 2/IND/09/2021", log);
+                Assert.Contains("Istnieje więcej niż jedna faktura w ERP, numer faktury w RS: 3/IND/09/2021", log);
+                Assert.Contains("Brak faktury 4, numerRS: 4/IND/09/2021 (kwota faktury: 40.00)", log);
+                Assert.DoesNotContain("1/IND/09/2021", log);
+                Assert.Contains("suma brutto ERP: 60.00", log);
+            }
+        }
     }
 }

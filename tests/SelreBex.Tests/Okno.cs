@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -36,6 +37,30 @@ namespace SelreBex.Tests
             log.Clear();
             Pole<Button>(przycisk).PerformClick();
             return log.Text;
+        }
+
+        /// <summary>
+        /// Klika przycisk, który otwiera okno modalne: wOknie dostaje to okno, potem jest ono zamykane.
+        /// </summary>
+        public string Kliknij(string przycisk, Action<Form> wOknie)
+        {
+            var zegar = new Timer { Interval = 50 };
+            zegar.Tick += (s, e) =>
+            {
+                var okno = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (okno == null) return;
+                zegar.Stop();
+                wOknie(okno);
+                okno.Close();
+            };
+            zegar.Start();
+            try { return Kliknij(przycisk); }
+            finally { zegar.Dispose(); }
+        }
+
+        public static string TekstKomunikatu(Form komunikat)
+        {
+            return (string)komunikat.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(komunikat);
         }
 
         public void Dispose()
