@@ -95,7 +95,8 @@ namespace SelreBex.Tests
             wal.rejWalut = true;
             wal.Modyfikuj();
             Assert.True(FARejFakt.CzyIstnieje("IND"));
-            Assert.Equal(("Rejestr IND", "M", false, "TEST"), (FARejFakt.DajObiekt("IND").nazwa, FARejFakt.DajObiekt("IND").sposobNumeracji, FARejFakt.DajObiekt("IND").rejKorekt.Value, FARejFakt.DajObiekt("IND").oper));
+            var ind = FARejFakt.DajObiekt("IND");
+            Assert.Equal(("Rejestr IND", "M", false, "TEST"), (ind.nazwa, ind.sposobNumeracji, ind.rejKorekt.Value, ind.oper));
             Assert.NotNull(FARejFakt.DajWszystko(new DataSet()).Tables["FARejFakt"].Rows.Find("KOR"));
             Assert.Equal(new[] { "WAL" }, Kolumna(FARejFakt.DajWszystko(true, new DataSet()).Tables[0], "RejestrFaktur"));
             Assert.Equal(3, FARejFakt.DajWszystko("*", new DataSet()).Tables[0].Rows.Count);

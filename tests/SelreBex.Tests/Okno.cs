@@ -12,12 +12,12 @@ namespace SelreBex.Tests
     {
         public readonly Form1 Form = new Form1();
 
-        public Okno(string rs = null, string erp = null)
+        public Okno()
         {
             Form.Show();
             Application.DoEvents();
-            Pole<TextBox>("txtConnectionStringRS").Text = rs ?? Bazy.RS;
-            Pole<TextBox>("txtConnectionStirngINFRA").Text = erp ?? Bazy.ERP;
+            Pole<TextBox>("txtConnectionStringRS").Text = Bazy.RS;
+            Pole<TextBox>("txtConnectionStirngINFRA").Text = Bazy.ERP;
         }
 
         public T Pole<T>(string nazwa)
