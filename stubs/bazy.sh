@@ -3,12 +3,16 @@
 # bazy NAZWA_rs.fdb (z stubs/rs.sql) i NAZWA_erp (z stubs/erp.sql), gdy ich nie ma (z --od-nowa zawsze
 # na nowo), i ustawia w RS i ERP connection stringi do wpisania w oknie programu.
 STUBS=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
-if ! command -v isql-fb >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+if ! command -v isql-fb >/dev/null || [ -z "$(pg_lsclusters -h 2>/dev/null)" ]; then
     apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq firebird3.0-server postgresql >/dev/null
 fi
 pgrep -x firebird >/dev/null || /usr/sbin/fbguard -daemon -forever
-read -r PGWERSJA PGKLASTER _ < <(pg_lsclusters -h | head -1)
-pg_ctlcluster "$PGWERSJA" "$PGKLASTER" start >/dev/null 2>&1 || true
+read -r PGWERSJA PGKLASTER _ _ _ PGDANE _ < <(pg_lsclusters -h | head -1)
+if ! pg_isready -q -h localhost; then
+    # Pliki blokad po serwerze zabitym bez zamknięcia: ich PID może już należeć do innego procesu.
+    rm -f /var/run/postgresql/.s.PGSQL.*.lock "$PGDANE/postmaster.pid"
+    pg_ctlcluster "$PGWERSJA" "$PGKLASTER" start
+fi
 for i in $(seq 30); do (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null && pg_isready -q -h localhost && break; sleep 1; done
 . /etc/firebird/3.0/SYSDBA.password
 PLIK_RS=/var/lib/firebird/3.0/data/$1_rs.fdb
