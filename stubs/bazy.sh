@@ -6,7 +6,7 @@ STUBS=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 if ! command -v isql-fb >/dev/null || [ -z "$(pg_lsclusters -h 2>/dev/null)" ]; then
     apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq firebird3.0-server postgresql >/dev/null
 fi
-pgrep -x firebird >/dev/null || /usr/sbin/fbguard -daemon -forever
+(exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null || /usr/sbin/fbguard -daemon -forever
 read -r PGWERSJA PGKLASTER _ _ _ PGDANE _ < <(pg_lsclusters -h | head -1)
 if ! pg_isready -q -h localhost; then
     # Pliki blokad po serwerze zabitym bez zamknięcia: ich PID może już należeć do innego procesu.
