@@ -34,13 +34,18 @@ namespace Faktura
             FAFaktNagDodInfo fv = FAFaktNagDodInfo.DajObiekt(rejestrFaktur, nrFaktury.Value, rokSprzedazy.Value, miesiacSprzedazy.Value);
             try {
                 if (fv != null) {
-                    string[] tab = fv.czynszKlucz.Split('|');
+                    string[] tab = (fv.czynszKlucz ?? "").Split('|');
                     if (tab.Length == 4 & usuwacCZNaliczenia) {
                         string sql_naliczMc = "delete from CZNaliczeniaMc where rok=@0 and Mc=@1 and KodBudynku=@2 AND NrDomu=@3 AND NrLokalu=@4 AND LpLokatora=@5 and NrDowodu=@6";
                         baza.PolBezW(sql_naliczMc, rokSprzedazy, DbType.Int16, 16, miesiacSprzedazy, DbType.Int16, 16, tab[0], DbType.AnsiString, tab[0].Length, tab[1], DbType.AnsiString, tab[1].Length, tab[2], DbType.AnsiString, tab[2].Length, int.Parse(tab[3]), DbType.Int16, 16, nrFaktury.Value.ToString(), DbType.String, nrFaktury.ToString().Length);
                     }
                 }
             } catch {
+                if (rozpoczetoTransakcje) {
+                    baza.ZamknijTransakcje(false);
+                    baza.ZamknijPolaczenie();
+                }
+                throw;
             }
             oper = upr.Login;
             dataCzas = DateTime.Now;
@@ -276,8 +281,8 @@ namespace Faktura
                             from FAFaktNag fn
                             where fn.DataWystawienia>=@0 and fn.DataWystawienia<=@1 " +
                                (string.IsNullOrEmpty(pRejestr) ? "" : " and fn.RejestrFaktur=@2") +
-                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3" + 
-                                                                                                    " order by fn.Sposobzaplaty, fn.RejestrFaktur, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury")
+                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3") + 
+                                                                                                    " order by fn.Sposobzaplaty, fn.RejestrFaktur, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury"
                 , "FAFaktNag", ds, pDataWystOd, DbType.Date, 10, pDataWystDo, DbType.Date, 10
                 , string.IsNullOrEmpty(pRejestr) ? (object)DBNull.Value : (object)pRejestr, DbType.AnsiString, string.IsNullOrEmpty(pRejestr) ? 1 : pRejestr.Length
                 , string.IsNullOrEmpty(nieWlaczajRejestr) ? (object)DBNull.Value : (object)nieWlaczajRejestr, DbType.AnsiString, string.IsNullOrEmpty(nieWlaczajRejestr) ? 1 : nieWlaczajRejestr.Length);
@@ -287,8 +292,8 @@ namespace Faktura
                                                            fn.RokSprzedazy = fp.RokSprzedazy and fn.MiesiacSprzedazy = fp.MiesiacSprzedazy
                             where fn.DataWystawienia>=@0 and fn.DataWystawienia<=@1 " +
                                (string.IsNullOrEmpty(pRejestr) ? "" : " and fn.RejestrFaktur=@2") +
-                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3" + 
-                                                                                                    " order by fn.RejestrFaktur, fn.SposobZaplaty, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury, fp.Lp")
+                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3") + 
+                                                                                                    " order by fn.RejestrFaktur, fn.SposobZaplaty, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury, fp.Lp"
                 , "FAFaktPoz", ds, pDataWystOd, DbType.Date, 10, pDataWystDo, DbType.Date, 10
                 , string.IsNullOrEmpty(pRejestr) ? (object)DBNull.Value : (object)pRejestr, DbType.AnsiString, string.IsNullOrEmpty(pRejestr) ? 1 : pRejestr.Length
                 , string.IsNullOrEmpty(nieWlaczajRejestr) ? (object)DBNull.Value : (object)nieWlaczajRejestr, DbType.AnsiString, string.IsNullOrEmpty(nieWlaczajRejestr) ? 1 : nieWlaczajRejestr.Length);
@@ -315,8 +320,8 @@ namespace Faktura
 	                                FAFaktNagDodInfo fnDod ON fn.RejestrFaktur = fnDod.RejestrFaktur AND fn.NrFaktury=fnDod.NrFaktury and fn.RokSprzedazy=fnDod.RokSprzedazy and fn.MiesiacSprzedazy=fnDod.MiesiacSprzedazy
                             where fn.DataWystawienia>=@0 and fn.DataWystawienia<=@1 " +
                                (string.IsNullOrEmpty(pRejestr) ? "" : " and fn.RejestrFaktur=@2") +
-                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3" +
-                                                                                                    " order by fn.Sposobzaplaty, fn.RejestrFaktur, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury")
+                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3") +
+                                                                                                    " order by fn.Sposobzaplaty, fn.RejestrFaktur, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury"
                 , "FAFaktNag", ds, pDataWystOd, DbType.Date, 10, pDataWystDo, DbType.Date, 10
                 , string.IsNullOrEmpty(pRejestr) ? (object)DBNull.Value : (object)pRejestr, DbType.AnsiString, string.IsNullOrEmpty(pRejestr) ? 1 : pRejestr.Length
                 , string.IsNullOrEmpty(nieWlaczajRejestr) ? (object)DBNull.Value : (object)nieWlaczajRejestr, DbType.AnsiString, string.IsNullOrEmpty(nieWlaczajRejestr) ? 1 : nieWlaczajRejestr.Length);
@@ -326,8 +331,8 @@ namespace Faktura
                                                            fn.RokSprzedazy = fp.RokSprzedazy and fn.MiesiacSprzedazy = fp.MiesiacSprzedazy
                             where fn.DataWystawienia>=@0 and fn.DataWystawienia<=@1 " +
                                (string.IsNullOrEmpty(pRejestr) ? "" : " and fn.RejestrFaktur=@2") +
-                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3" +
-                                                                                                    " order by fn.RejestrFaktur, fn.SposobZaplaty, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury, fp.Lp")
+                               (string.IsNullOrEmpty(nieWlaczajRejestr) || nieWlaczajRejestr == pRejestr ? "" : " and fn.RejestrFaktur<>@3") +
+                                                                                                    " order by fn.RejestrFaktur, fn.SposobZaplaty, fn.RokSprzedazy, fn.MiesiacSprzedazy, fn.NrFaktury, fp.Lp"
                 , "FAFaktPoz", ds, pDataWystOd, DbType.Date, 10, pDataWystDo, DbType.Date, 10
                 , string.IsNullOrEmpty(pRejestr) ? (object)DBNull.Value : (object)pRejestr, DbType.AnsiString, string.IsNullOrEmpty(pRejestr) ? 1 : pRejestr.Length
                 , string.IsNullOrEmpty(nieWlaczajRejestr) ? (object)DBNull.Value : (object)nieWlaczajRejestr, DbType.AnsiString, string.IsNullOrEmpty(nieWlaczajRejestr) ? 1 : nieWlaczajRejestr.Length);
@@ -440,7 +445,7 @@ namespace Faktura
                     nrTabWart++;
                 }
                 tabWart[gdzieStPozycje, 1] += pozfaFaktPoz.nettoWartosc.Value;
-                if (tabWart[gdzieStPozycje, 2] < pozfaFaktPoz.nettoWartosc.Value)
+                if (tabWart[gdzieStPozycje, 3] == 0 || tabWart[gdzieStPozycje, 2] < pozfaFaktPoz.nettoWartosc.Value)
                 {
                     tabWart[gdzieStPozycje, 2] = pozfaFaktPoz.nettoWartosc.Value;
                     tabWart[gdzieStPozycje, 3] = pozfaFaktPoz.lp.Value;

@@ -719,6 +719,10 @@ namespace SelreBex
                     syslowERP = nazwaskrRS.Substring( 0,(int)this.numIloscZnakowKth.Value);
                     syKTHERP = nazwaskrRS.Substring( (int)this.numIloscZnakowKth.Value );
                 }
+                else
+                {
+                    syslowERP = nazwaskrRS;
+                }
                 var kthNaERP = erp.DajKthDlaRSId( idKthRS );
                 if( kthNaERP.Length == 0 )
                 {
@@ -807,6 +811,7 @@ namespace SelreBex
                     if( extId == null )
                     {
                         MessageBox.Show("Brak kth: " + zaplata.sySlowERP +" "+zaplata.syKthERP);
+                        continue;
                     }
                     else
                     {
@@ -831,6 +836,11 @@ namespace SelreBex
                     DataRow fakturaRS = (from DataRow f in teFaktury.Rows
                                          where( ( long ) f[ "FAKTURYID" ] ).ToString() == zaplata.idFaktury
                                          select f).FirstOrDefault();
+                    if( fakturaRS == null )
+                    {
+                        MessageBox.Show( "Brak faktury w RS: " + zaplata.idFaktury );
+                        continue;
+                    }
 
                     dataFaktury = ( DateTime ) fakturaRS[ "DATAFAKTURY" ];
                     dataTerminu = ( DateTime ) fakturaRS[ "DATAPLATNOSCI" ];
@@ -874,7 +884,7 @@ namespace SelreBex
                                     $" RODZAJ, DO_ZAPLATY) " +
                                     string.Format(" VALUES ('{0}', '{1}', '{2}', '{3}', '0.00', " +
                                                   $"0, NULL, NULL, '{zaplata.dataZap.Value.ToString( "yyyy-MM-dd" )}', '{zaplata.kwotaZap.Value.ToString(CultureInfo.InvariantCulture)}'," +
-                                                  $" '{nrRS}', " +
+                                                  $" '{lastKasaPozID}', " +
                                                   $"'{dataTerminu.ToString( "yyyy-MM-dd" )}', NULL, NULL, 0, NULL, NULL, 0, 0);",
                                                   zaplata.idKth, zaplata.idFaktury?.Replace( "'", "''" ), dataFaktury.ToString( "yyyy-MM-dd" ), wartoscFaktury.ToString(CultureInfo.InvariantCulture)  );
                 this.txtLog.AppendText( Environment.NewLine );

@@ -155,6 +155,7 @@ namespace SelreBex.Tests
         [Fact]
         public void ZestawieniaFaktur()
         {
+            Bazy.Erp.PolBezW("truncate FAFaktNag");
             Rejestr("IND", "M", "1234");
             Rejestr("ZAL", "M", "1234", zaliczki: true);
             Nag("IND", 1, 2021, 9, 100, dzien: 5);
@@ -184,10 +185,14 @@ namespace SelreBex.Tests
             Assert.Equal(4, sprzedaz.Tables["FAFaktNag"].Rows.Count);
             Assert.Equal(2, sprzedaz.Tables["FAFaktPoz"].Rows.Count);
             Bazy.Erp.PolBezW("update FAParGlob set WartoscParam='N' where NazwaParam='PARAGONBEZFAKTURY'");
+            // Zmienione wiersze trafiają na koniec świeżej tabeli: bez order by wracałyby ostatnie.
+            Bazy.Erp.PolBezW("update FAFaktNag set SposobZaplaty='G' where NrFaktury=2");
             var handlowcy = FAFaktNag.DajSprzedazyWgHandlowcow("IND", new DateTime(2021, 9, 1), new DateTime(2021, 9, 30), new DataSet()).Tables["FAFaktNag"];
             var pierwsza = handlowcy.Rows.Cast<DataRow>().Single(r => (int)r["NrFaktury"] == 1);
             Assert.Equal(("Nowak", 5m, 81m), ((string)pierwsza["Handlowiec"], (decimal)pierwsza["Ilosc"], (decimal)pierwsza["NettoWartosc"]));
-            Assert.Equal(5, FAFaktNag.DajSprzedazyWgPlatnosci("", new DateTime(2021, 9, 1), new DateTime(2021, 9, 30), new DataSet()).Tables["FAFaktNag"].Rows.Count);
+            Assert.Equal(new[] { "2", "1" }, Kolumna(handlowcy, "NrFaktury"));
+            var wszystkie = FAFaktNag.DajSprzedazyWgPlatnosci("", new DateTime(2021, 9, 1), new DateTime(2021, 9, 30), new DataSet()).Tables["FAFaktNag"];
+            Assert.Equal(new[] { "IND 2", "ZAL 2", "IND 1", "PAR 1", "ZAL 1" }, wszystkie.Rows.Cast<DataRow>().Select(r => r["RejestrFaktur"] + " " + r["NrFaktury"]));
         }
     }
 }

@@ -82,15 +82,19 @@ namespace SelreBex.Tests
             Dane.PozycjaRS(11, 1, 1, 3, 4, 2, 10, 20, 1, "ścieki");
             Dane.FakturaRS(2, "FIR/6/2022", "2022-11-02", 20, 21, 101);
             Dane.FakturaRS(3, "IND/7/2022", "2022-10-02", 20, 21, 101);
+            Dane.FakturaRS(4, "FIR/8/2022", "2022-10-05", -20, -21.01m, 101);
+            Dane.PozycjaRS(41, 4, 1, 3, 4, -2, 10, -20, -1.01m, "korekta");
             using (var okno = new Okno())
             {
                 okno.Pole<NumericUpDown>("numIndexCzlonu").Value = 1;
                 var log = Wczytaj(okno, false, rejestr: "FIR", rok: 2022, miesiac: 10);
-                Assert.Contains("Liczba faktur: 1", log);
+                Assert.Contains("Liczba faktur: 2", log);
             }
-            var nag = Bazy.Erp_("select RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, OdbiorcaSySlow, PrzetranDoFK, WalutaKwota from FAFaktNag").Rows.Cast<System.Data.DataRow>().Single();
+            var nag = Bazy.Erp_("select RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, OdbiorcaSySlow, PrzetranDoFK, WalutaKwota from FAFaktNag where NrFaktury=5").Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal(new object[] { "FIR", 5, 2022, 10, "ABC", false, 21.00m }, nag.ItemArray);
-            Assert.Equal(new object[] { "M3", 9 }, Bazy.Erp_("select JednostkaMiary, PozVat from FAFaktPoz").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "M3", 9 }, Bazy.Erp_("select JednostkaMiary, PozVat from FAFaktPoz where NrFaktury=5").Rows[0].ItemArray);
+            // A correction's only line at 5% has a negative net value: its VAT is still corrected.
+            Assert.Equal(new object[] { -1.00m, -21.00m }, Bazy.Erp_("select VatWartosc, WalutaKwota from FAFaktPoz join FAFaktNag using (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy) where NrFaktury=8").Rows[0].ItemArray);
         }
     
         [Fact]

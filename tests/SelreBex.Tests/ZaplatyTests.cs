@@ -23,10 +23,13 @@ namespace SelreBex.Tests
                 (102, 'X', 'Y', '2021-09-15', '1', 50, 'wpłata ''a''', false),
                 (null, 'ABC', '001', '2021-09-20', '0', 20, 'zaliczka', false),
                 (0, 'ABC', '001', '2021-10-01', '1', -5, 'zwrot', false),
-                (103, 'ABC', '001', '2021-10-01', '1', 7, 'dawna', true)");
+                (103, 'ABC', '001', '2021-10-01', '1', 7, 'dawna', true),
+                (null, 'GHI', '003', '2021-09-16', '1', 9, 'bez kth', false)");
             using (var okno = new Okno())
             {
-                var log = okno.Kliknij("btnPrzekazZaplaty");
+                string komunikat = null;
+                var log = okno.Kliknij("btnPrzekazZaplaty", m => komunikat = Okno.TekstKomunikatu(m));
+                Assert.Equal("Brak kth: GHI 003", komunikat);
                 Assert.Contains("INSERT INTO \"001FY_KASAPOZ\" (FY_KASAID, NR, NUMERACJEID, NRWEW, DATA, CZAS, FY_KONTRAHID, OBROTWN, OBROTMA, FY_UWAGI_OPIS1ID, FY_UWAGI_DRUKID, FY_UWAGI_NOTATKIID, LICZBA_POZYCJI, STANPRZED, LP, STANPO, OPIS2, RODZAJ) VALUES ('0', '2/09/2021/I', '56', '056202109000000002', '2021-09-15', NULL, '102', '50.00', '0', NULL, NULL, NULL, '1', '0', '1', '0', 'wpłata ''a''', '1');", log);
                 Assert.Contains("INSERT INTO \"001FK_ROZRACH\"", log);
                 Assert.Equal(new[] {
@@ -36,13 +39,13 @@ namespace SelreBex.Tests
                     "1/10/2021/I 056202110000000001 2021-10-01 101 0 -5 zwrot" },
                     Wiersze(Bazy.Rs_("select NR, NRWEW, DATA, FY_KONTRAHID, OBROTWN, OBROTMA, OPIS2 from \"001FY_KASAPOZ\" order by FY_KASAPOZID")));
                 Assert.Equal(new[] {
-                    "102 1 2021-09-10 123 2021-09-15 50 2 2021-09-24",
-                    "101 0 2021-09-20 0 2021-09-20 20 3 2021-09-20",
-                    "101 1 2021-09-10 123 2021-10-01 -5 1 2021-09-24" },
-                    Wiersze(Bazy.Rs_("select PLATNIKID, FAKTURAID, DATANAL, KWOTANAL, DATAZAP, KWOTAZAP, PLATNOSCZAPID, TERMINPLAT from \"001FK_ROZRACH\" order by DATAZAP")));
-                Assert.Equal(new[] { "True SYNC", "True SYNC", "True SYNC", "True " }, Wiersze(Bazy.Erp_("select Przekazano, coalesce(Oper, '') from FKRSAquaZaplaty order by IdZaplaty")));
+                    "102 1 2021-09-10 123 2021-09-15 50 2/09/2021/I 2021-09-24",
+                    "101 0 2021-09-20 0 2021-09-20 20 3/09/2021/I 2021-09-20",
+                    "101 1 2021-09-10 123 2021-10-01 -5 1/10/2021/I 2021-09-24" },
+                    Wiersze(Bazy.Rs_("select PLATNIKID, FAKTURAID, DATANAL, KWOTANAL, DATAZAP, KWOTAZAP, k.NR, TERMINPLAT from \"001FK_ROZRACH\" r left join \"001FY_KASAPOZ\" k on k.FY_KASAPOZID = r.PLATNOSCZAPID order by DATAZAP")));
+                Assert.Equal(new[] { "True SYNC", "True SYNC", "True SYNC", "True ", "False " }, Wiersze(Bazy.Erp_("select Przekazano, coalesce(Oper, '') from FKRSAquaZaplaty order by IdZaplaty")));
 
-                okno.Kliknij("btnPrzekazZaplaty");
+                okno.Kliknij("btnPrzekazZaplaty", m => { });
                 Assert.Equal(4, Bazy.Rs.PolDajInt("select count(*) from \"001FY_KASAPOZ\""));
             }
         }
