@@ -26,12 +26,12 @@ namespace SelreBex
             this.numMiesiac = new System.Windows.Forms.NumericUpDown();
             this.txtLog = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.txtConnectionStirngINFRA = new System.Windows.Forms.TextBox();
+            this.txtConnectionStringINFRA = new System.Windows.Forms.TextBox();
             this.btnSprawdzKTH = new System.Windows.Forms.Button();
             this.btnNaprawExtId = new System.Windows.Forms.Button();
             this.chkSprawdzTylkoZFakturami = new System.Windows.Forms.CheckBox();
             this.chkDopiszBrakujace = new System.Windows.Forms.CheckBox();
-            this.rbFaktruyFAFaktNag = new System.Windows.Forms.RadioButton();
+            this.rbFakturyFAFaktNag = new System.Windows.Forms.RadioButton();
             this.rbFakturyXIDokDod = new System.Windows.Forms.RadioButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkPrzetranDoFK = new System.Windows.Forms.CheckBox();
@@ -39,7 +39,7 @@ namespace SelreBex
             this.chkPoprawVAT = new System.Windows.Forms.CheckBox();
             this.btnPrzekazZaplaty = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.btnPrzeczFakturyZaplaconoSolroTor = new System.Windows.Forms.Button();
+            this.btnPrzeliczFakturyZaplaconoSolroTor = new System.Windows.Forms.Button();
             this.label6 = new System.Windows.Forms.Label();
             this.btnPorownanie = new System.Windows.Forms.Button();
             this.numIloscZnakowKth = new System.Windows.Forms.NumericUpDown();
@@ -166,13 +166,13 @@ namespace SelreBex
             this.label5.TabIndex = 10;
             this.label5.Text = "Connection string ERP:";
             // 
-            // txtConnectionStirngINFRA
+            // txtConnectionStringINFRA
             // 
-            this.txtConnectionStirngINFRA.Location = new System.Drawing.Point( 164, 50 );
-            this.txtConnectionStirngINFRA.Name = "txtConnectionStirngINFRA";
-            this.txtConnectionStirngINFRA.Size = new System.Drawing.Size( 569, 20 );
-            this.txtConnectionStirngINFRA.TabIndex = 11;
-            this.txtConnectionStirngINFRA.Text = "data source=.\\sqlexpress;initial catalog=infrasql_belrevel;user id=sa;password=<password>";
+            this.txtConnectionStringINFRA.Location = new System.Drawing.Point( 164, 50 );
+            this.txtConnectionStringINFRA.Name = "txtConnectionStringINFRA";
+            this.txtConnectionStringINFRA.Size = new System.Drawing.Size( 569, 20 );
+            this.txtConnectionStringINFRA.TabIndex = 11;
+            this.txtConnectionStringINFRA.Text = "data source=.\\sqlexpress;initial catalog=infrasql_belrevel;user id=sa;password=<password>";
             // 
             // btnSprawdzKTH
             // 
@@ -219,18 +219,18 @@ namespace SelreBex
             this.chkDopiszBrakujace.UseVisualStyleBackColor = true;
             this.chkDopiszBrakujace.CheckedChanged += new System.EventHandler( this.chkDopiszBrakujace_CheckedChanged );
             // 
-            // rbFaktruyFAFaktNag
+            // rbFakturyFAFaktNag
             // 
-            this.rbFaktruyFAFaktNag.AutoSize = true;
-            this.rbFaktruyFAFaktNag.Checked = true;
-            this.rbFaktruyFAFaktNag.Location = new System.Drawing.Point( 6, 19 );
-            this.rbFaktruyFAFaktNag.Name = "rbFaktruyFAFaktNag";
-            this.rbFaktruyFAFaktNag.Size = new System.Drawing.Size( 133, 17 );
-            this.rbFaktruyFAFaktNag.TabIndex = 16;
-            this.rbFaktruyFAFaktNag.TabStop = true;
-            this.rbFaktruyFAFaktNag.Text = "Sprawdz w FaFaktNag";
-            this.rbFaktruyFAFaktNag.UseVisualStyleBackColor = true;
-            this.rbFaktruyFAFaktNag.CheckedChanged += new System.EventHandler( this.rbFaktruyFAFaktNag_CheckedChanged );
+            this.rbFakturyFAFaktNag.AutoSize = true;
+            this.rbFakturyFAFaktNag.Checked = true;
+            this.rbFakturyFAFaktNag.Location = new System.Drawing.Point( 6, 19 );
+            this.rbFakturyFAFaktNag.Name = "rbFakturyFAFaktNag";
+            this.rbFakturyFAFaktNag.Size = new System.Drawing.Size( 133, 17 );
+            this.rbFakturyFAFaktNag.TabIndex = 16;
+            this.rbFakturyFAFaktNag.TabStop = true;
+            this.rbFakturyFAFaktNag.Text = "Sprawdz w FaFaktNag";
+            this.rbFakturyFAFaktNag.UseVisualStyleBackColor = true;
+            this.rbFakturyFAFaktNag.CheckedChanged += new System.EventHandler( this.rbFakturyFAFaktNag_CheckedChanged );
             // 
             // rbFakturyXIDokDod
             // 
@@ -241,7 +241,7 @@ namespace SelreBex
             this.rbFakturyXIDokDod.TabIndex = 17;
             this.rbFakturyXIDokDod.Text = "Sprawdz w XIDokDod";
             this.rbFakturyXIDokDod.UseVisualStyleBackColor = true;
-            this.rbFakturyXIDokDod.CheckedChanged += new System.EventHandler( this.rbFaktruyFAFaktNag_CheckedChanged );
+            this.rbFakturyXIDokDod.CheckedChanged += new System.EventHandler( this.rbFakturyFAFaktNag_CheckedChanged );
             // 
             // groupBox1
             // 
@@ -251,7 +251,7 @@ namespace SelreBex
             this.groupBox1.Controls.Add( this.chkDopiszBrakujace );
             this.groupBox1.Controls.Add( this.rbFakturyXIDokDod );
             this.groupBox1.Controls.Add( this.btnWczytajFaktury );
-            this.groupBox1.Controls.Add( this.rbFaktruyFAFaktNag );
+            this.groupBox1.Controls.Add( this.rbFakturyFAFaktNag );
             this.groupBox1.Location = new System.Drawing.Point( 240, 238 );
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size( 215, 232 );
@@ -301,7 +301,7 @@ namespace SelreBex
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add( this.btnPrzeczFakturyZaplaconoSolroTor );
+            this.groupBox2.Controls.Add( this.btnPrzeliczFakturyZaplaconoSolroTor );
             this.groupBox2.Controls.Add( this.label6 );
             this.groupBox2.Controls.Add( this.btnPrzekazZaplaty );
             this.groupBox2.Location = new System.Drawing.Point( 12, 488 );
@@ -311,15 +311,15 @@ namespace SelreBex
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "Zapłaty";
             // 
-            // btnPrzeczFakturyZaplaconoSolroTor
+            // btnPrzeliczFakturyZaplaconoSolroTor
             // 
-            this.btnPrzeczFakturyZaplaconoSolroTor.Location = new System.Drawing.Point( 16, 87 );
-            this.btnPrzeczFakturyZaplaconoSolroTor.Name = "btnPrzeczFakturyZaplaconoSolroTor";
-            this.btnPrzeczFakturyZaplaconoSolroTor.Size = new System.Drawing.Size( 255, 23 );
-            this.btnPrzeczFakturyZaplaconoSolroTor.TabIndex = 21;
-            this.btnPrzeczFakturyZaplaconoSolroTor.Text = "Fakt. wylicz \"WARTOSCZAPLACONO\"";
-            this.btnPrzeczFakturyZaplaconoSolroTor.UseVisualStyleBackColor = true;
-            this.btnPrzeczFakturyZaplaconoSolroTor.Click += new System.EventHandler( this.btnPrzeczFakturyZaplaconoSolroTor_Click );
+            this.btnPrzeliczFakturyZaplaconoSolroTor.Location = new System.Drawing.Point( 16, 87 );
+            this.btnPrzeliczFakturyZaplaconoSolroTor.Name = "btnPrzeliczFakturyZaplaconoSolroTor";
+            this.btnPrzeliczFakturyZaplaconoSolroTor.Size = new System.Drawing.Size( 255, 23 );
+            this.btnPrzeliczFakturyZaplaconoSolroTor.TabIndex = 21;
+            this.btnPrzeliczFakturyZaplaconoSolroTor.Text = "Fakt. wylicz \"WARTOSCZAPLACONO\"";
+            this.btnPrzeliczFakturyZaplaconoSolroTor.UseVisualStyleBackColor = true;
+            this.btnPrzeliczFakturyZaplaconoSolroTor.Click += new System.EventHandler( this.btnPrzeliczFakturyZaplaconoSolroTor_Click );
             // 
             // label6
             // 
@@ -462,7 +462,7 @@ namespace SelreBex
             this.Controls.Add( this.btnPorownanie );
             this.Controls.Add( this.groupBox2 );
             this.Controls.Add( this.groupBox1 );
-            this.Controls.Add( this.txtConnectionStirngINFRA );
+            this.Controls.Add( this.txtConnectionStringINFRA );
             this.Controls.Add( this.label5 );
             this.Controls.Add( this.txtLog );
             this.Controls.Add( this.numMiesiac );
@@ -505,12 +505,12 @@ namespace SelreBex
         private System.Windows.Forms.NumericUpDown numMiesiac;
         private System.Windows.Forms.TextBox txtLog;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.TextBox txtConnectionStirngINFRA;
+        private System.Windows.Forms.TextBox txtConnectionStringINFRA;
         private System.Windows.Forms.Button btnSprawdzKTH;
         private System.Windows.Forms.Button btnNaprawExtId;
         private System.Windows.Forms.CheckBox chkSprawdzTylkoZFakturami;
         private System.Windows.Forms.CheckBox chkDopiszBrakujace;
-        private System.Windows.Forms.RadioButton rbFaktruyFAFaktNag;
+        private System.Windows.Forms.RadioButton rbFakturyFAFaktNag;
         private System.Windows.Forms.RadioButton rbFakturyXIDokDod;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox chkPoprawVAT;
@@ -519,7 +519,7 @@ namespace SelreBex
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Button btnPorownanie;
-        private System.Windows.Forms.Button btnPrzeczFakturyZaplaconoSolroTor;
+        private System.Windows.Forms.Button btnPrzeliczFakturyZaplaconoSolroTor;
         private System.Windows.Forms.NumericUpDown numIloscZnakowKth;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.GroupBox groupBox3;

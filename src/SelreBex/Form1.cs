@@ -52,7 +52,7 @@ namespace SelreBex
             this.txtLog.AppendText( "Liczba pozycji: " + dzs.Tables[ "001FY_POZFAKTURY" ].Rows.Count );
             this.txtLog.AppendText( Environment.NewLine );
 
-            BazaERP bazaERP = new BazaERP( txtConnectionStirngINFRA.Text );
+            BazaERP bazaERP = new BazaERP( txtConnectionStringINFRA.Text );
 
             btnWczytajFaktury.Enabled = false;
             int brakFakturowoMojej = 0;
@@ -78,7 +78,7 @@ namespace SelreBex
                 Faktura.FAFaktNag[] faNag = null;
                 Infra.XInfra.XIDokDoD[] xIDokDod = null;
                 bool istniejeWkBazieERP;
-                if( rbFaktruyFAFaktNag.Checked )
+                if( rbFakturyFAFaktNag.Checked )
                 {
                     faNag = bazaERP.DajFakturyDlaRSId( idFaktury );
                     istniejeWkBazieERP = faNag.Length > 0;
@@ -355,7 +355,7 @@ namespace SelreBex
                 }
                 else
                 {
-                    if( rbFaktruyFAFaktNag.Checked )
+                    if( rbFakturyFAFaktNag.Checked )
                     {
                         var czyBlad = false;
                         if( faNag.Length > 1 )
@@ -704,7 +704,7 @@ namespace SelreBex
             }
             this.txtLog.AppendText( "Wszystkich KTH w RS: " +  dzs.Tables["001FY_KONTRAH"].Rows.Count);
             this.txtLog.AppendText( Environment.NewLine );
-            BazaERP erp = new BazaERP( txtConnectionStirngINFRA.Text );
+            BazaERP erp = new BazaERP( txtConnectionStringINFRA.Text );
             int count = 0;
             int powtorek = 0;
             int roznic = 0;
@@ -755,7 +755,7 @@ namespace SelreBex
 
         private void btnNaprawExtId_Click( object sender, EventArgs e )
         {
-            BazaERP erp = new BazaERP( txtConnectionStirngINFRA.Text );
+            BazaERP erp = new BazaERP( txtConnectionStringINFRA.Text );
             DataSet dzs = new DataSet();
             XSlKthExtId.DajWszystko( dzs );
             List<XSlKthExtId> dane = new List<XSlKthExtId>();
@@ -780,9 +780,9 @@ namespace SelreBex
             }
         }
 
-        private void rbFaktruyFAFaktNag_CheckedChanged( object sender, EventArgs e )
+        private void rbFakturyFAFaktNag_CheckedChanged( object sender, EventArgs e )
         {
-            this.chkDopiszBrakujace.Enabled = this.rbFaktruyFAFaktNag.Checked;
+            this.chkDopiszBrakujace.Enabled = this.rbFakturyFAFaktNag.Checked;
             this.chkPrzetranDoFK.Enabled = this.chkDopiszBrakujace.Enabled && this.chkDopiszBrakujace.Checked;
         }
 
@@ -796,7 +796,7 @@ namespace SelreBex
 
         private void btnPrzekazZaplaty_Click( object sender, EventArgs e )
         {
-            BazaERP erp = new BazaERP( txtConnectionStirngINFRA.Text );
+            BazaERP erp = new BazaERP( txtConnectionStringINFRA.Text );
             FKRSAquaZaplaty[] zaplaty = erp.DajZaplatyDoPrzekazania();
             BazaRS baza = new BazaRS( txtConnectionStringRS.Text );
             DataSet ds = new DataSet();
@@ -910,7 +910,7 @@ namespace SelreBex
             }
         }
 
-        private void btnPrzeczFakturyZaplaconoSolroTor_Click( object sender, EventArgs e )
+        private void btnPrzeliczFakturyZaplaconoSolroTor_Click( object sender, EventArgs e )
         {
             BazaRS baza = new BazaRS( txtConnectionStringRS.Text );
             DataSet ds = new DataSet();

@@ -178,7 +178,7 @@ namespace SelreBex.Tests
                 Assert.Equal("", okno.Kliknij("btnWczytajFaktury", k => komunikat = Okno.TekstKomunikatu(k)));
                 Assert.Equal("Nie można dopisać do XIDokDod brakujących", komunikat);
 
-                okno.Zaznacz("rbFaktruyFAFaktNag", true);
+                okno.Zaznacz("rbFakturyFAFaktNag", true);
                 Assert.True(okno.Pole<CheckBox>("chkPrzetranDoFK").Enabled);
                 okno.Zaznacz("chkDopiszBrakujace", false);
                 Assert.False(okno.Pole<CheckBox>("chkPrzetranDoFK").Enabled);

@@ -17,7 +17,7 @@ namespace SelreBex.Tests
             Form.Show();
             Application.DoEvents();
             Pole<TextBox>("txtConnectionStringRS").Text = Bazy.RS;
-            Pole<TextBox>("txtConnectionStirngINFRA").Text = Bazy.ERP;
+            Pole<TextBox>("txtConnectionStringINFRA").Text = Bazy.ERP;
         }
 
         public T Pole<T>(string nazwa)

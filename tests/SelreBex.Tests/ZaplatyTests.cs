@@ -60,7 +60,7 @@ namespace SelreBex.Tests
             Bazy.Rs.PolBezW("insert into \"001FK_ROZRACH\" (FAKTURAID, KWOTAZAP) values (1, 50.5)");
             Bazy.Rs.PolBezW("insert into \"001FK_ROZRACH\" (FAKTURAID, KWOTAZAP) values (1, -5)");
             using (var okno = new Okno())
-                okno.Kliknij("btnPrzeczFakturyZaplaconoSolroTor");
+                okno.Kliknij("btnPrzeliczFakturyZaplaconoSolroTor");
             Assert.Equal(new[] { "1 45.5", "2 7" }, Wiersze(Bazy.Rs_("select FAKTURYID, WARTOSCZAPLACONO from \"001FY_FAKTURY\" order by 1")));
         }
     }

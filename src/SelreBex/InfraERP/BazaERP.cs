@@ -59,12 +59,12 @@ namespace SelreBex.InfraERP
             return wynik.ToArray();
         }
 
-        internal FAFaktPoz[] DajPozycjeFakturyDlaRSId(long idPozycjiFaktruy)
+        internal FAFaktPoz[] DajPozycjeFakturyDlaRSId(long idPozycjiFaktury)
         {
             // KluczInfo is either the bare id or the id followed by "|" and a suffix. Id 42
             // matches "42" and "42|7" but not "421".
             var sql = "SELECT P.*\r\nFROM FAFaktPoz P\r\nINNER JOIN FAFaktPozDodInfo D\r\n    ON P.RejestrFaktur = D.RejestrFaktur\r\n    AND P.NrFaktury = D.NrFaktury\r\n    AND P.RokSprzedazy = D.RokSprzedazy\r\n    AND P.MiesiacSprzedazy = D.MiesiacSprzedazy\r\n    AND P.Lp = D.Lp\r\nWHERE (D.KluczInfo = @0\r\n    OR D.KluczInfo LIKE @0 + '|%')";
-            var dt = baza.PolDajDT_DA(sql, idPozycjiFaktruy.ToString(), System.Data.DbType.AnsiString, idPozycjiFaktruy.ToString().Length);
+            var dt = baza.PolDajDT_DA(sql, idPozycjiFaktury.ToString(), System.Data.DbType.AnsiString, idPozycjiFaktury.ToString().Length);
             List<FAFaktPoz> wynik = new List<FAFaktPoz>();
             dt.Rows.Cast<DataRow>().ToList().ForEach(l => wynik.Add(FAFaktPoz.DataRow2FAFaktPoz(l)));
             return wynik.ToArray();
