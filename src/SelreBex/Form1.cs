@@ -23,7 +23,7 @@ namespace SelreBex
 
         private void btnWczytajFaktury_Click(object sender, EventArgs e )
         {
-            var liczbaSztuk = 1;
+            var walutaPrzelwZl = 1;
             if( rbFakturyXIDokDod.Checked && chkDopiszBrakujace.Checked )
             {
                 MessageBox.Show( "Nie można dopisać do XIDokDod brakujących" );
@@ -55,9 +55,9 @@ namespace SelreBex
             BazaERP bazaERP = new BazaERP( txtConnectionStringINFRA.Text );
 
             btnWczytajFaktury.Enabled = false;
-            int brakFakturowoMojej = 0;
-            int faktrySRoznicami = 0;
-            int brakrFakturowoSolroTor = 0;
+            int brakujacychFaktur = 0;
+            int fakturZRoznicami = 0;
+            int zerowychFakturRS = 0;
             decimal lacznaKwotaRS = 0.0M;
             decimal lacznaKwotaERP = 0.0M;
             foreach( DataRow w in dzs.Tables[ "001FY_FAKTURY" ].Rows )
@@ -71,30 +71,30 @@ namespace SelreBex
                 decimal wartNetto = (decimal)w[ "WARTOSCNETTO" ];
                 decimal wartBrutto = (decimal)w[ "WARTOSCBRUTTO" ];
                 decimal wartosczaplacono = (decimal)w[ "WARTOSCZAPLACONO" ];
-                long platnikaId = (long)w[ "PLATNIKID" ];
+                long platnikId = (long)w[ "PLATNIKID" ];
                 long odbiorcaId = (long)w[ "ODBIORCAID" ];
                 lacznaKwotaRS += wartBrutto;
 
                 Faktura.FAFaktNag[] faNag = null;
                 Infra.XInfra.XIDokDoD[] xIDokDod = null;
-                bool istniejeWkBazieERP;
+                bool istniejeWBazieERP;
                 if( rbFakturyFAFaktNag.Checked )
                 {
                     faNag = bazaERP.DajFakturyDlaRSId( idFaktury );
-                    istniejeWkBazieERP = faNag.Length > 0;
+                    istniejeWBazieERP = faNag.Length > 0;
                 }
                 else if( rbFakturyXIDokDod.Checked )
                 {
                     xIDokDod = bazaERP.DajXIDokDodDlaRSNrFaktury( nrRS );
-                    istniejeWkBazieERP = xIDokDod.Length > 0;
+                    istniejeWBazieERP = xIDokDod.Length > 0;
                 }
                 else
                 {
                     throw new InvalidOperationException( "Proszę wybrać czy faktury w FAFaktNag czy w XIDokDod" );
                 }
-                if( !istniejeWkBazieERP )
+                if( !istniejeWBazieERP )
                 {
-                    brakFakturowoMojej++;
+                    brakujacychFaktur++;
                     if( !chkDopiszBrakujace.Checked )
                     {
                         this.txtLog.AppendText( "Brak faktury " + idFaktury.ToString() + ", numerRS: " + nrRS + " (kwota faktury: " + wartBrutto.ToString( "N2" ) + ")");
@@ -112,7 +112,7 @@ namespace SelreBex
                         {
                             this.txtLog.AppendText( "Brak faktury (kwota faktury 0) - tak ma być; nie dopisuje: " + idFaktury.ToString() + ", numerRS: " + nrRS );
                             this.txtLog.AppendText( Environment.NewLine );
-                            brakrFakturowoSolroTor++;
+                            zerowychFakturRS++;
                             continue;
                         }
                     }
@@ -122,7 +122,7 @@ namespace SelreBex
                     var miesiacSprzedazy = miesiac;
                     var rokSprzedazy = rok;
 
-                    var kthSprzedawcy = bazaERP.DajKthDlaRSId( platnikaId );
+                    var kthSprzedawcy = bazaERP.DajKthDlaRSId( platnikId );
                     if( kthSprzedawcy.Length == 0 )
                     {
                         this.txtLog.AppendText( "Brak KTH, nie mogę dopisać faktury" );
@@ -134,7 +134,7 @@ namespace SelreBex
                     XSlKth odbiorcaKTH = null;
                     if( odbiorcaId == 0 )
                     {
-                        odbiorcaId = platnikaId;
+                        odbiorcaId = platnikId;
                     }
                     if( odbiorcaId != 0 )
                     {
@@ -159,7 +159,7 @@ namespace SelreBex
                     var fafaktnag = new Faktura.FAFaktNag( rejestrDocelowy, numerDocelowy, "1234000000", "/", rokSprzedazy,
                         miesiacSprzedazy, dataFaktury,
                                                             dataWystawienia, "P", "PRZELEW", "T", dataPlatnosci, "", false, "", "", "", "", "PLN", wartBrutto,
-                                                             liczbaSztuk, "", 0, "", przetranDoFK,
+                                                             walutaPrzelwZl, "", 0, "", przetranDoFK,
                                                             sprzedawcaKTH.sySlow, sprzedawcaKTH.syKth, sprzedawcaKTH.typKth, sprzedawcaKTH.syKraj,
                                                             sprzedawcaKTH.naSkrKth, sprzedawcaKTH.naKth1, sprzedawcaKTH.naKth2, sprzedawcaKTH.naKth3, sprzedawcaKTH.naKth4, sprzedawcaKTH.naKth5,
                                                             sprzedawcaKTH.naKth6, sprzedawcaKTH.kodPoczt, pocztaSprzedawcy?.nMiasta ?? "",
@@ -203,7 +203,7 @@ namespace SelreBex
 
                         int indexVatSID = fafaktnag.rokSprzedazy == 2021 ? 3 : 4;
                        
-                        var vat = ( XTabVat ) null;
+                        XTabVat vat = null;
                         switch( idVatStawki )
                         {
                             case 1:
@@ -513,11 +513,9 @@ namespace SelreBex
                             }
                         }
 
-                        var idFakt = idFaktury;
-                        var pozycje = dzs.Tables[ "001FY_POZFAKTURY" ].Rows.Cast<DataRow>().Where( p => ( long ) p[ "FAKTURYID" ] == idFakt );
-                        var pozycjeErp = bazaERP.DajPozycjeFaktury( fafaktnag.rejestrFaktur,
+                        var pozycje = dzs.Tables[ "001FY_POZFAKTURY" ].Rows.Cast<DataRow>().Where( p => ( long ) p[ "FAKTURYID" ] == idFaktury );
+                        var pozycjeERP = bazaERP.DajPozycjeFaktury( fafaktnag.rejestrFaktur,
                                                                     fafaktnag.rokSprzedazy.Value, fafaktnag.miesiacSprzedazy.Value, fafaktnag.nrFaktury.Value );
-                        var pozycjeERP = pozycjeErp;
 
                         foreach( var pozycja in pozycje )
                         {
@@ -615,7 +613,7 @@ namespace SelreBex
 
                         if( czyBlad )
                         {
-                            faktrySRoznicami++;
+                            fakturZRoznicami++;
                         }
 
                         lacznaKwotaERP += fafaktnag.walutaKwota??0.0M;
@@ -648,7 +646,7 @@ namespace SelreBex
 
                         if( czyBlad )
                         {
-                            faktrySRoznicami++;
+                            fakturZRoznicami++;
                         }
 
                         lacznaKwotaERP += xIDokD.kwotaBrutto.GetValueOrDefault( 0.0M );
@@ -658,18 +656,16 @@ namespace SelreBex
 
             this.txtLog.AppendText( $"Łączna kwota brutto faktur w RS {lacznaKwotaRS}, suma brutto ERP: {lacznaKwotaERP}, różnica: {lacznaKwotaRS-lacznaKwotaERP}" );
             this.txtLog.AppendText( Environment.NewLine );
-            this.txtLog.AppendText( "KONIEC. Liczba brakujących/dopisanych faktur: " + brakFakturowoMojej +
-                                    "; liczba zerowych w RS, których nie ma w ERP: " + brakrFakturowoSolroTor );
+            this.txtLog.AppendText( "KONIEC. Liczba brakujących/dopisanych faktur: " + brakujacychFaktur +
+                                    "; liczba zerowych w RS, których nie ma w ERP: " + zerowychFakturRS );
             this.txtLog.AppendText( Environment.NewLine );
             btnWczytajFaktury.Enabled = true;
         }
 
         private static int DajNumerFakturyRS( string nrFakturyRS, string rejestr, char separator, int indexCzlonuZNumerem )
         {
-            var tmp = nrFakturyRS.Replace( rejestr, "######" );
-            var czlony = tmp.Split( separator );
-            var numer = int.Parse( czlony[ indexCzlonuZNumerem ] );
-            return numer;
+            var czlony = nrFakturyRS.Replace( rejestr, "######" ).Split( separator );
+            return int.Parse( czlony[ indexCzlonuZNumerem ] );
         }
 
 
@@ -737,12 +733,12 @@ namespace SelreBex
                     this.txtLog.AppendText( "Wiele razy ten sam KHT w ERP: " + idKthRS.ToString() + " nazwa skr: " + nazwaskrRS );
                     this.txtLog.AppendText( Environment.NewLine );
                 }
-                foreach( var kTH in kthNaERP )
+                foreach( var kthERP in kthNaERP )
                 {
-                    if( kTH.sySlow != syslowERP || kTH.syKth != syKTHERP )
+                    if( kthERP.sySlow != syslowERP || kthERP.syKth != syKTHERP )
                     {
                         roznic++;
-                        this.txtLog.AppendText( "Różnice w KTH: " + idKthRS.ToString() + " nazwa skr: " + nazwaskrRS + " ERP Syslow=" + kTH.sySlow + ", syKHT=" + kTH.syKth);
+                        this.txtLog.AppendText( "Różnice w KTH: " + idKthRS.ToString() + " nazwa skr: " + nazwaskrRS + " ERP Syslow=" + kthERP.sySlow + ", syKHT=" + kthERP.syKth);
                         this.txtLog.AppendText( Environment.NewLine );
                     }
                 }
@@ -799,10 +795,9 @@ namespace SelreBex
             BazaERP erp = new BazaERP( txtConnectionStringINFRA.Text );
             FKRSAquaZaplaty[] zaplaty = erp.DajZaplatyDoPrzekazania();
             BazaRS baza = new BazaRS( txtConnectionStringRS.Text );
-            DataSet ds = new DataSet();
-            DataTable teFaktury = baza.DajZawartoscTabeli( "001FY_FAKTURY" );
+            DataTable fakturyRS = baza.DajZawartoscTabeli( "001FY_FAKTURY" );
             long lastKasaPozID = baza.DajOstatniKasaPozID();
-            Dictionary<RokMiesiac,int> liczbykP = new Dictionary<RokMiesiac, int>();
+            Dictionary<RokMiesiac,int> liczbyKP = new Dictionary<RokMiesiac, int>();
             foreach( var zaplata  in zaplaty )
             {
                 if( !zaplata.idKth.HasValue || zaplata.idKth.Value <= 0 )
@@ -821,10 +816,10 @@ namespace SelreBex
                 int rok = zaplata.dataZap.Value.Year;
                 int miesiac = zaplata.dataZap.Value.Month;
                 var rokMiesiac = new RokMiesiac(rok, miesiac );
-                if( !liczbykP.ContainsKey( rokMiesiac ) )
+                if( !liczbyKP.ContainsKey( rokMiesiac ) )
                 {
                     int l = baza.DajLiczbeKasaPoz( rok, miesiac);
-                    liczbykP[ rokMiesiac ] = l;
+                    liczbyKP[ rokMiesiac ] = l;
                 }
 
 
@@ -833,7 +828,7 @@ namespace SelreBex
                 DateTime dataTerminu;
                 if( zaplata.idFaktury != "0" )
                 {
-                    DataRow fakturaRS = (from DataRow f in teFaktury.Rows
+                    DataRow fakturaRS = (from DataRow f in fakturyRS.Rows
                                          where( ( long ) f[ "FAKTURYID" ] ).ToString() == zaplata.idFaktury
                                          select f).FirstOrDefault();
                     if( fakturaRS == null )
@@ -854,9 +849,9 @@ namespace SelreBex
 
 
 
-                int nrRS = liczbykP[ rokMiesiac ];
+                int nrRS = liczbyKP[ rokMiesiac ];
                 nrRS++;
-                liczbykP[ rokMiesiac ] = nrRS; 
+                liczbyKP[ rokMiesiac ] = nrRS; 
                 string nrDokumentuRS = $"{nrRS}/{miesiac.ToString( "00" )}/{rok}/I";
                 const string idKasa = "0";
                 string nrwew = $"056{rok}{miesiac.ToString( "00" )}{nrRS.ToString( "000000000" )}";
@@ -913,18 +908,17 @@ namespace SelreBex
         private void btnPrzeliczFakturyZaplaconoSolroTor_Click( object sender, EventArgs e )
         {
             BazaRS baza = new BazaRS( txtConnectionStringRS.Text );
-            DataSet ds = new DataSet();
-            DataTable teFaktury = baza.DajZawartoscTabeli( "001FY_FAKTURY" );
-            foreach( DataRow teFaktur in teFaktury.Rows )
+            DataTable fakturyRS = baza.DajZawartoscTabeli( "001FY_FAKTURY" );
+            foreach( DataRow fakturaRS in fakturyRS.Rows )
             {
-                long id = (long)teFaktur[ "FAKTURYID" ];
+                long id = (long)fakturaRS[ "FAKTURYID" ];
                 var wplaty = baza.DajSumeWplatFaktury( id );
                 if( wplaty.HasValue )
                 {
-                    var zaplacono = ( decimal ) teFaktur[ "WARTOSCZAPLACONO" ];
+                    var zaplacono = ( decimal ) fakturaRS[ "WARTOSCZAPLACONO" ];
                     if( zaplacono != wplaty.Value )
                     {
-                        teFaktur["WARTOSCZAPLACONO"] = wplaty.Value;
+                        fakturaRS["WARTOSCZAPLACONO"] = wplaty.Value;
                         baza.ZmienWartoscZaplaconoFaktury( id, wplaty.Value );
                     }
                 }
