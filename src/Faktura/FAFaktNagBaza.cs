@@ -206,9 +206,7 @@ namespace Faktura
 
         public static DataTable DajUwagi()
         {
-            DataTable dt = new DataTable();
-            dt = baza.PolDajDT_DA("select distinct TekstDodatkowy from FAFaktNag order by TekstDodatkowy");
-            return dt;
+            return baza.PolDajDT_DA("select distinct TekstDodatkowy from FAFaktNag order by TekstDodatkowy");
         }
 
         /// <summary>
@@ -453,21 +451,21 @@ namespace Faktura
                 tabWart[gdzieStPozycje, 4] += pozfaFaktPoz.vatWartosc.Value;
                 wszNet += pozfaFaktPoz.nettoWartosc.Value;
             }
-            decimal brutWart = 0;
+            decimal vatWart = 0;
             for (int i = 0; i < nrTabWart; i++)
             {
                 if (tabWart[i, 0] > 0)
                 {
-                    brutWart = Math.Round(tabWart[i, 1] * tabWart[i, 0] / 100, 2, MidpointRounding.AwayFromZero);
-                    if (brutWart != tabWart[i, 4])
+                    vatWart = Math.Round(tabWart[i, 1] * tabWart[i, 0] / 100, 2, MidpointRounding.AwayFromZero);
+                    if (vatWart != tabWart[i, 4])
                     {
-                        decimal roznica = tabWart[i, 4] - brutWart;
+                        decimal roznica = tabWart[i, 4] - vatWart;
 
                         FAFaktPoz faFaktPoz = FAFaktPoz.DajObiekt(faFaktNag.rejestrFaktur, faFaktNag.nrFaktury.Value, faFaktNag.rokSprzedazy.Value, faFaktNag.miesiacSprzedazy.Value, int.Parse(tabWart[i, 3].ToString()));
                         faFaktPoz.vatWartosc -= roznica;
                         faFaktPoz.Modyfikuj();
                     }
-                    wszNet += brutWart;
+                    wszNet += vatWart;
                 }
             }
             faFaktNag.walutaKwota = wszNet;

@@ -110,7 +110,7 @@ namespace SelreBex.SolroTor
             sql = string.Format(sql, rok, miesiac.ToString("00"), rok, miesiac.ToString("00"), new DateTime(rok, miesiac, 1).AddMonths(1).AddDays(-1).Day.ToString("00"));
             var dt = baza.PolDajDT_DA(sql);
             // An empty result or a NULL count gives 0.
-            if (dt.Rows.Count > 0 && !(dt.Rows[0].IsNull(0)))
+            if (dt.Rows.Count > 0 && !dt.Rows[0].IsNull(0))
                 return int.Parse(dt.Rows[0][0].ToString());
             return 0;
         }
@@ -120,7 +120,7 @@ namespace SelreBex.SolroTor
             // MAX over an empty table is NULL, which is returned as 0.
             string sql = "select MAX(a.FY_KASAPOZID) FROM \"001FY_KASAPOZ\" a";
             var dt = baza.PolDajDT_DA(sql);
-            if (dt.Rows.Count > 0 && !(dt.Rows[0].IsNull(0)))
+            if (dt.Rows.Count > 0 && !dt.Rows[0].IsNull(0))
                 return long.Parse(dt.Rows[0][0].ToString());
             return 0;
         }
@@ -135,7 +135,7 @@ namespace SelreBex.SolroTor
             {
                 if (rs.Read())
                 {
-                    if (!(rs.IsDBNull(0)))
+                    if (!rs.IsDBNull(0))
                     {
                         wynik = rs.GetDecimal(0);
                     }
